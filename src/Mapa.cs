@@ -117,45 +117,6 @@ namespace Teste1MonoGame
                     this.Height = (y + 1) * size;
                 }
             }
-
-            // This pass repeats the first over the same grid, so each list ends up with two tiles
-            // per cell and every tile is drawn twice.
-            for (int x = 0; x < map.GetLength(1); ++x)
-            {
-                for (int y = 0; y < map.GetLength(0); ++y)
-                {
-                    int tilenumber = map[y, x];
-
-                    if ((tilenumber > 0 && tilenumber < 6) || (tilenumber > 14 && tilenumber < 18))
-                    {
-                        collisionTiles.Add(new CollisionTiles(tilenumber, new Rectangle(x * size, y * size, size, size)));
-                    }
-
-                    if (tilenumber == 6 || tilenumber == 7)
-                    {
-                        doorTiles.Add(new DoorTiles(tilenumber, new Rectangle(x * size, y * size, size, size)));
-                    }
-
-                    if (tilenumber == 10)
-                    {
-                        LootTiles.Add(new LootTiles(tilenumber, new Rectangle(x * size, y * size, size, size)));
-                    }
-
-                    if (tilenumber == 11)
-                    {
-                        LootTilesPage.Add(new LootTilesPage(tilenumber, new Rectangle(x * size, y * size, size, size)));
-                    }
-
-                    if (tilenumber == 14)
-                    {
-                        breakableTiles.Add(new BreakableTiles(tilenumber, new Rectangle(x * size , y * size, size-10, size-10)));
-                    }
-
-                    this.Width = (x + 1) * size;
-                    this.Height = (y + 1) * size;
-                }
-            }
-
         }
 
         /// <summary>

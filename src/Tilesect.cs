@@ -41,6 +41,11 @@ namespace Teste1MonoGame
         
     }
 
+    // Mapa keeps and draws these; nothing creates one yet.
+    public class MovingTiles : Tilesect
+    {
+    }
+
     public class DoorTiles : Tilesect
     {
         public DoorTiles(int i, Rectangle newRectangle)

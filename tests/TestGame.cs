@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+// One window and GL context at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Teste1MonoGame.Tests
+{
+    /// <summary>
+    /// Game1 driven frame by frame at 60 fps, with the keys it reads set directly.
+    /// </summary>
+    class TestGame : Game1
+    {
+        static readonly TimeSpan Frame = TimeSpan.FromSeconds(1.0 / 60);
+        static readonly List<Keys> keys = (List<Keys>)typeof(Keyboard)
+            .GetField("_keys", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        TimeSpan total;
+
+        public TestGame(bool play = true)
+        {
+            Hold();
+            RunOneFrame();
+            // The real pointer starts over the window's middle, where Play is.
+            Mouse.SetPosition(0, 0);
+            if (play)
+            {
+                Vector2 over = new Vector2(400, 240);
+                btnPlay.Update(new MouseState((int)over.X, (int)over.Y, 0, ButtonState.Pressed, 0, 0, 0, 0));
+                btnPlay.Update(new MouseState((int)over.X, (int)over.Y, 0, ButtonState.Released, 0, 0, 0, 0));
+                Step(60);
+            }
+        }
+
+        public void Hold(params Keys[] held)
+        {
+            keys.Clear();
+            keys.AddRange(held);
+        }
+
+        public void Step(int frames = 1)
+        {
+            for (int i = 0; i < frames; i++)
+            {
+                total += Frame;
+                Update(new GameTime(total, Frame));
+            }
+        }
+
+        // Presses the key for one frame, then waits for the boomerang to come back.
+        public int Throw(Keys key)
+        {
+            Hold(key);
+            Step();
+            Hold();
+            int frames = 1;
+            for (; player.bullets.Count > 0 && frames < 600; frames++)
+                Step();
+            return frames;
+        }
+
+        // Draws a frame and reads one pixel of the back buffer; world points go through the camera.
+        public Color Pixel(Vector2 point, bool world = true)
+        {
+            if (world)
+                point = Vector2.Transform(point, camera.Transform);
+            Draw(new GameTime(total, Frame));
+            Color[] pixel = new Color[1];
+            GraphicsDevice.GetBackBufferData(new Rectangle((int)point.X, (int)point.Y, 1, 1), pixel, 0, 1);
+            return pixel[0];
+        }
+    }
+}
