@@ -9,7 +9,7 @@ namespace Teste1MonoGame.Tests
         [Fact]
         public void PressAndReleaseOnPlayStartsTheRun()
         {
-            using var game = new TestGame(play: false);
+            var game = new TestGame(play: false);
             Vector2 over = new Vector2(400, 240);
             Color opaque = game.Pixel(over, world: false);
 

@@ -17,14 +17,12 @@ namespace Teste1MonoGame.Tests
     class TestGame : Game1
     {
         static readonly TimeSpan Frame = TimeSpan.FromSeconds(1.0 / 60);
-        static readonly List<Keys> keys = (List<Keys>)typeof(Keyboard)
-            .GetField("_keys", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         TimeSpan total;
 
         public TestGame(bool play = true)
         {
-            Hold();
             RunOneFrame();
+            Hold();
             // The real pointer starts over the window's middle, where Play is.
             Mouse.SetPosition(0, 0);
             if (play)
@@ -38,6 +36,8 @@ namespace Teste1MonoGame.Tests
 
         public void Hold(params Keys[] held)
         {
+            // The platform hands Keyboard its key list; each new game hands a new one.
+            var keys = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             keys.Clear();
             keys.AddRange(held);
         }
