@@ -12,7 +12,8 @@ using Xunit;
 namespace Teste1MonoGame.Tests
 {
     /// <summary>
-    /// Game1 driven frame by frame at 60 fps, with the keys it reads set directly.
+    /// Game1 driven frame by frame at 60 fps, with the keys it reads set directly. Games are left
+    /// undisposed: once one has shut MonoGame's OpenAL controller, it does not start again.
     /// </summary>
     class TestGame : Game1
     {
