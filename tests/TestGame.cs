@@ -28,9 +28,8 @@ namespace Teste1MonoGame.Tests
             Mouse.SetPosition(0, 0);
             if (play)
             {
-                Vector2 over = new Vector2(400, 240);
-                btnPlay.Update(new MouseState((int)over.X, (int)over.Y, 0, ButtonState.Pressed, 0, 0, 0, 0));
-                btnPlay.Update(new MouseState((int)over.X, (int)over.Y, 0, ButtonState.Released, 0, 0, 0, 0));
+                btnPlay.Update(new MouseState(400, 240, 0, ButtonState.Pressed, 0, 0, 0, 0));
+                btnPlay.Update(new MouseState(400, 240, 0, ButtonState.Released, 0, 0, 0, 0));
                 Step(60);
             }
         }
@@ -53,15 +52,13 @@ namespace Teste1MonoGame.Tests
         }
 
         // Presses the key for one frame, then waits for the boomerang to come back.
-        public int Throw(Keys key)
+        public void Throw(Keys key)
         {
             Hold(key);
             Step();
             Hold();
-            int frames = 1;
-            for (; player.bullets.Count > 0 && frames < 600; frames++)
+            for (int i = 0; i < 600 && player.bullets.Count > 0; i++)
                 Step();
-            return frames;
         }
 
         // Draws a frame and reads one pixel of the back buffer; world points go through the camera.
