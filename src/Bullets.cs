@@ -10,7 +10,7 @@ namespace Teste1MonoGame
     public class Bullets
     {
         public Texture2D bulletTexture;
-        private Texture2D borders;
+        private static Texture2D borders;
 
         public Vector2 bulletPosition;
         public Vector2 bulletVelocity;
@@ -27,9 +27,13 @@ namespace Teste1MonoGame
             bulletTexture = newTexture;
             bulletIsVisible = false;
 
-            // One-pixel red texture, stretched by the draws below into the outline's lines.
-            borders = new Texture2D(graphics.GraphicsDevice, 1, 1);
-            borders.SetData(new[] { Color.Red });
+            // One-pixel red texture, stretched by the draws below into the outline's lines; one
+            // is shared by all bullets on a device.
+            if (borders == null || borders.GraphicsDevice != graphics.GraphicsDevice)
+            {
+                borders = new Texture2D(graphics.GraphicsDevice, 1, 1);
+                borders.SetData(new[] { Color.Red });
+            }
 
             // Hit box matches the 0.1 draw scale; a 200x100 texture gives 20x10. X and Y are left
             // for the caller to set.

@@ -104,9 +104,9 @@ namespace Teste1MonoGame
         {
             if (ColisionHelper.TouchTopOf(rectangle, newRectangle))
             {
-                // Snaps the rectangle, not position, above the surface, so the position change
-                // lasts only until the next Update rebuilds the rectangle.
+                // Snaps the rectangle and the position above the surface.
                 rectangle.Y = newRectangle.Y - rectangle.Height - 1;
+                position.Y = rectangle.Y;
                 velocity.Y = 0;
             }
 

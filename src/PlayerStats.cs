@@ -625,7 +625,7 @@ namespace Teste1MonoGame
             // the hitbox off the ground before gravity.
             if (Keyboard.GetState().IsKeyDown(Keys.Space) && !hasJumped && canJump)
             {
-                jump.Play();
+                jumpInstance.Play();
                 position.Y -= 5;
                 velocity.Y = -12f;
                 hasJumped = true;
@@ -643,9 +643,10 @@ namespace Teste1MonoGame
         {
             if (ColisionHelper.TouchTopOf(rectangle, newRectangle) && velocity.Y > 0)
             {
-                // Moves the hitbox, not the position, onto the surface; the next Update rebuilds
-                // the hitbox from the position.
+                // Moves the hitbox onto the surface, and the position with it (the hitbox sits 20
+                // below the position).
                 rectangle.Y = newRectangle.Y - rectangle.Height - 1;
+                position.Y = rectangle.Y - 20;
                 velocity.Y = 0;
                 hasJumped = false;
                 canJump = true;

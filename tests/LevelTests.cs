@@ -179,6 +179,8 @@ namespace Teste1MonoGame.Tests
             Assert.True(new Rectangle(110, 50, 40, 50).TouchTopOf(tile));
             Assert.False(new Rectangle(110, 30, 40, 50).TouchTopOf(tile));
             Assert.True(new Rectangle(110, 165, 40, 50).TouchBottomOf(tile));
+            // From below over the right half too, with the same fifth margin as the left.
+            Assert.True(new Rectangle(140, 165, 40, 50).TouchBottomOf(tile));
             Assert.True(new Rectangle(50, 110, 50, 40).TouchLeftOf(tile));
             Assert.False(new Rectangle(50, 10, 50, 40).TouchLeftOf(tile));
             Assert.True(new Rectangle(165, 110, 50, 40).TouchRightOf(tile));
