@@ -9,7 +9,7 @@ namespace Teste1MonoGame
     /// Base tile drawn stretched to Rectangle; subclasses load their texture by tile number as
     /// content name.
     /// </summary>
-    public class Tilesect
+    public class Tiles
     {
         public Texture2D texture;
 
@@ -27,7 +27,7 @@ namespace Teste1MonoGame
 
     }
 
-    public class SwitchTiles : Tilesect
+    public class SwitchTiles : Tiles
     {
 
         public SwitchTiles(int i, Rectangle newRectangle)
@@ -42,11 +42,11 @@ namespace Teste1MonoGame
     }
 
     // Mapa keeps and draws these; nothing creates one yet.
-    public class MovingTiles : Tilesect
+    public class MovingTiles : Tiles
     {
     }
 
-    public class DoorTiles : Tilesect
+    public class DoorTiles : Tiles
     {
         public DoorTiles(int i, Rectangle newRectangle)
         {
@@ -56,7 +56,7 @@ namespace Teste1MonoGame
         }
     }
 
-    public class CollisionTiles : Tilesect
+    public class CollisionTiles : Tiles
     {
         public CollisionTiles(int i, Rectangle newRectangle)
         {
@@ -66,7 +66,7 @@ namespace Teste1MonoGame
         }
     }
 
-    public class BreakableTiles : Tilesect
+    public class BreakableTiles : Tiles
     {
         public bool alive;
 
@@ -107,7 +107,7 @@ namespace Teste1MonoGame
     /// <summary>
     /// Chest that, once opened, hides itself and shows a heart until vidacheck is set.
     /// </summary>
-    public class LootTiles : Tilesect
+    public class LootTiles : Tiles
     {
         private bool visible { get; set; }
 
@@ -182,7 +182,7 @@ namespace Teste1MonoGame
     /// <summary>
     /// Chest that reveals a page image instead of a heart once opened.
     /// </summary>
-    public class LootTilesPage : Tilesect
+    public class LootTilesPage : Tiles
     {
 
         public bool vidacheck { get; set; }
@@ -268,7 +268,7 @@ namespace Teste1MonoGame
     /// <summary>
     /// Tile that hides itself once its delay runs out and reappears while S is held.
     /// </summary>
-    public class MagicTiles : Tilesect 
+    public class MagicTiles : Tiles 
     {
         private bool Visible { get; set; }
 
