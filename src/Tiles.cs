@@ -41,7 +41,7 @@ namespace Teste1MonoGame
         
     }
 
-    // Mapa keeps and draws these; nothing creates one yet.
+    // Mapa keeps and draws these; nothing creates one.
     public class MovingTiles : Tiles
     {
     }
