@@ -12,7 +12,7 @@ namespace Teste1MonoGame
 
         public Vector2 size;
 
-        private Color color = new Color(255, 255, 255, 255);
+        private Color color = Color.White;
         private bool click;
 
         public bool IsClicked;

@@ -43,7 +43,7 @@ namespace Teste1MonoGame
         }
         Rectangle source;
         Texture2D borders;
-        public Vector2 origin = new Vector2(0, 0);
+        public Vector2 origin = Vector2.Zero;
         /// <summary>
         /// bulletTimer and tempTimer count milliseconds, hitTimer counts seconds; all three are
         /// advanced in Update.
@@ -120,7 +120,7 @@ namespace Teste1MonoGame
             shootLeft = false;
             shootDown = false;
             shootUp = false;
-            origin = new Vector2(0.0f, 0.0f);
+            origin = Vector2.Zero;
             HP = this.MaxHP;
             position = initPosition;
             intPage1 = 0;
@@ -499,9 +499,8 @@ namespace Teste1MonoGame
             foreach (Bullets b in bullets)
             {
                 b.bulletRotation += (float)gameTime.ElapsedGameTime.TotalSeconds * 20;
-                float circle = MathHelper.Pi * 2;
                 // Spins at 20 radians per second and keeps the angle within one full turn.
-                b.bulletRotation = b.bulletRotation % circle;
+                b.bulletRotation = b.bulletRotation % MathHelper.TwoPi;
             }
         }
 
@@ -603,8 +602,6 @@ namespace Teste1MonoGame
         /// </summary>
         private void Input(GameTime gameTime)
         {
-            double deltaTime = gameTime.ElapsedGameTime.TotalSeconds;
-
             if (Keyboard.GetState().IsKeyDown(Keys.D))
             {
                 velocity.X = (float)(gameTime.ElapsedGameTime.TotalMilliseconds) / 3;
