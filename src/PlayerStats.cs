@@ -85,12 +85,12 @@ namespace Teste1MonoGame
         /// <summary>
         /// Per-step deceleration of the boomerang; each Shoot method resets it to 0.5.
         /// </summary>
-        float z;
+        float deceleration;
         /// <summary>
-        /// y and x record the launch coordinate across the throw axis; only x is read, as the start
-        /// of the return curve on vertical throws.
+        /// launchY and launchX record the launch coordinate across the throw axis; only launchX is
+        /// read, as the start of the return curve on vertical throws.
         /// </summary>
-        float y, x;
+        float launchY, launchX;
         /// <summary>
         /// Index into redefinePosition for the next return step, reset to 0 on each throw.
         /// </summary>
@@ -112,10 +112,10 @@ namespace Teste1MonoGame
             borders = new Texture2D(graphics.GraphicsDevice, 1, 1);
             borders.SetData<Color>(new Color[] { Color.Red });
             alive = true;
-            z = 0.2f;
+            deceleration = 0.2f;
             bulletTimer = 0.0f;
             tempTimer = 0f;
-            y = 0.0f;
+            launchY = 0.0f;
             shootRight = false;
             shootLeft = false;
             shootDown = false;
@@ -268,12 +268,12 @@ namespace Teste1MonoGame
                 {
                     foreach (Bullets b in bullets)
                     {
-                        // On the outward leg the speed along the throw axis drops by z each step,
-                        // and the cross-axis speed is zeroed.
+                        // On the outward leg the speed along the throw axis drops by deceleration each
+                        // step, and the cross-axis speed is zeroed.
                         if (b.bulletVelocity.X > 0)
                         {
-                            b.bulletVelocity.X -= z;
-                            z += 0.00001f;
+                            b.bulletVelocity.X -= deceleration;
+                            deceleration += 0.00001f;
 
                             bulletTimer = 0;
                             b.bulletVelocity.Y = 0;
@@ -282,8 +282,8 @@ namespace Teste1MonoGame
                         // below ends in break, until all 60 curve points are used.
                         while (b.bulletVelocity.X < 0 && intRedefinePosition < 60)
                         {
-                            b.bulletVelocity.X -= z;
-                            z += 0.000001f;
+                            b.bulletVelocity.X -= deceleration;
+                            deceleration += 0.000001f;
 
                             // Rebuilds the return curve every step from the boomerang's current
                             // height to the player's middle, so it follows the player.
@@ -346,13 +346,13 @@ namespace Teste1MonoGame
 
                             bulletTimer = 0;
                         }
-                        // The first reverse step when speed hits exactly zero; z is also lowered
-                        // by 8, which makes each later step subtract a negative amount and speed
-                        // the return up.
+                        // The first reverse step when speed hits exactly zero; deceleration is also
+                        // lowered by 8, which makes each later step subtract a negative amount and
+                        // speed the return up.
                         if (b.bulletVelocity.X == 0)
                         {
                             b.bulletVelocity.X -= 0.5f;
-                            z -= 8;
+                            deceleration -= 8;
                             bulletTimer = 0;
                         }
                     }
@@ -364,21 +364,21 @@ namespace Teste1MonoGame
                     {
                         if (b.bulletVelocity.Y > 0)
                         {
-                            b.bulletVelocity.Y -= z;
-                            z += 0.00001f;
+                            b.bulletVelocity.Y -= deceleration;
+                            deceleration += 0.00001f;
                             bulletTimer = 0;
                             b.bulletVelocity.X = 0;
                         }
                         while ((b.bulletVelocity.Y < 0) && (intRedefinePosition < 60))
                         {
-                            b.bulletVelocity.Y -= z;
-                            z += 0.000001f;
-                            // Vertical throws curve on X instead, from the launch column x toward
-                            // the player's centre; the half-width here uses 0.2 while the sprite
-                            // uses 0.22.
-                            if ((int)position.X != (int)x)
+                            b.bulletVelocity.Y -= deceleration;
+                            deceleration += 0.000001f;
+                            // Vertical throws curve on X instead, from the launch column launchX
+                            // toward the player's centre; the half-width here uses 0.2 while the
+                            // sprite uses 0.22.
+                            if ((int)position.X != (int)launchX)
                             {
-                                int outputStartingPos = (int)x;
+                                int outputStartingPos = (int)launchX;
                                 double relativePosition = ((frameWidth * 0.2f) / 2);
                                 int outputEndingPos = (int)position.X + (int)relativePosition;
                                 int numOfIterations = 60;
@@ -431,7 +431,7 @@ namespace Teste1MonoGame
                         if (b.bulletVelocity.Y == 0)
                         {
                             b.bulletVelocity.Y -= 0.01f;
-                            z -= 8;
+                            deceleration -= 8;
                             bulletTimer = 0;
                         }
                     }
@@ -520,8 +520,8 @@ namespace Teste1MonoGame
             {
                 boomerangInstance.Play();
                 shootRight = true;
-                z = 0.5f;
-                y = newBullet.bulletPosition.Y;
+                deceleration = 0.5f;
+                launchY = newBullet.bulletPosition.Y;
                 intRedefinePosition = 0;
                 bullets.Add(newBullet);
             }
@@ -539,8 +539,8 @@ namespace Teste1MonoGame
             {
                 boomerangInstance.Play();
                 shootLeft = true;
-                z = 0.5f;
-                y = newBullet.bulletPosition.Y;
+                deceleration = 0.5f;
+                launchY = newBullet.bulletPosition.Y;
                 intRedefinePosition = 0;
                 bullets.Add(newBullet);
             }
@@ -558,8 +558,8 @@ namespace Teste1MonoGame
             {
                 boomerangInstance.Play();
                 shootUp = true;
-                z = 0.5f;
-                x = newBullet.bulletPosition.X;
+                deceleration = 0.5f;
+                launchX = newBullet.bulletPosition.X;
                 intRedefinePosition = 0;
                 bullets.Add(newBullet);
             }
@@ -578,8 +578,8 @@ namespace Teste1MonoGame
             {
                 boomerangInstance.Play();
                 shootDown = true;
-                z = 0.5f;
-                x = newBullet.bulletPosition.X;
+                deceleration = 0.5f;
+                launchX = newBullet.bulletPosition.X;
                 intRedefinePosition = 0;
                 bullets.Add(newBullet);
             }
