@@ -268,8 +268,8 @@ namespace Teste1MonoGame
                 {
                     foreach (Bullets b in bullets)
                     {
-                        // On the outward leg the speed along the throw axis drops by deceleration each
-                        // step, and the cross-axis speed is zeroed.
+                        // On the outward leg the speed along the throw axis drops by deceleration
+                        // each step, and the cross-axis speed is zeroed.
                         if (b.bulletVelocity.X > 0)
                         {
                             b.bulletVelocity.X -= deceleration;
